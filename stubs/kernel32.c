@@ -99,7 +99,7 @@ void *FindFirstFileA(const char *pattern, struct find_data *data)
         search->dir = dir;
     }
     pthread_mutex_unlock(&lock);
-    if (search == NULL || search->dir == NULL)
+    if (search == NULL || dir == NULL)
         return (void *)-1;
     if (!find_next(search, data)) {
         FindClose((void *)(intptr_t)(search - searches + 1));
