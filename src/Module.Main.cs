@@ -59,7 +59,7 @@ unsafe partial class Module
     public static void ProcessPattern(IceKey* key, bool encrypt, sbyte* ext, sbyte* pattern)
     {
         oslink.directory dir;
-        std.i path;
+        std.basic_string path;
         uint folder;
 
         folder = CharLength(pattern);

@@ -8,12 +8,12 @@ unsafe partial class Module
     /// <summary>
     /// The standard output stream, which MSVCP80.dll makes in low memory and exports the address of.
     /// </summary>
-    public static std.o* cout = (std.o*)*(void**)System.Runtime.InteropServices.NativeLibrary.GetExport(System.Runtime.InteropServices.NativeLibrary.Load("MSVCP80.dll", typeof(Module).Assembly, null), "cout");
+    public static std.basic_ostream* cout = (std.basic_ostream*)*(void**)System.Runtime.InteropServices.NativeLibrary.GetExport(System.Runtime.InteropServices.NativeLibrary.Load("MSVCP80.dll", typeof(Module).Assembly, null), "cout");
 
     /// <summary>
     /// Sets the size and writes the terminator after the last character.
     /// </summary>
-    public static void hi(std.i* self, uint _Newsize)
+    public static void hi(std.basic_string* self, uint _Newsize)
     {
         sbyte nul;
         nul = 0;
@@ -25,13 +25,13 @@ unsafe partial class Module
     /// Moves the string to a heap buffer of at least _Newsize characters, rounded up so that the
     /// low four bits of the capacity are set, keeping the first _Oldlen characters.
     /// </summary>
-    public static void hs(std.i* self, uint _Newsize, uint _Oldlen)
+    public static void hs(std.basic_string* self, uint _Newsize, uint _Oldlen)
     {
         uint capacity;
         sbyte* ptr;
 
         capacity = _Newsize | 15;
-        ptr = Allocate((std.af*)self, capacity + 1, null);
+        ptr = Allocate((std.allocator*)self, capacity + 1, null);
         if (0 < _Oldlen)
         {
             CharCopy(ptr, StringPtr(self), _Oldlen);
@@ -46,9 +46,9 @@ unsafe partial class Module
     /// Appends _Count characters from _Ptr. Characters of the string itself are appended by offset,
     /// since growing may move them.
     /// </summary>
-    public static std.i* gs(std.i* self, sbyte* _Ptr, uint _Count)
+    public static std.basic_string* gs(std.basic_string* self, sbyte* _Ptr, uint _Count)
     {
-        std.i* result;
+        std.basic_string* result;
         uint size;
         if (StringInside(self, _Ptr))
         {
@@ -77,9 +77,9 @@ unsafe partial class Module
     /// <summary>
     /// Assigns _Count characters from _Ptr; characters of the string itself are assigned by offset.
     /// </summary>
-    public static std.i* gt(std.i* self, sbyte* _Ptr, uint _Count)
+    public static std.basic_string* gt(std.basic_string* self, sbyte* _Ptr, uint _Count)
     {
-        std.i* result;
+        std.basic_string* result;
         if (StringInside(self, _Ptr))
         {
             result = StringAssign(self, self, (uint)(_Ptr - StringPtr(self)), _Count);
@@ -110,55 +110,55 @@ unsafe partial class Module
     /// <summary>
     /// Locks the stream's buffer, flushes the tied stream, and is ok while the stream is good.
     /// </summary>
-    public static std.o.sentry* SentryConstruct(std.o.sentry* self, std.o* _Ostr)
+    public static std.basic_ostream.sentry* SentryConstruct(std.basic_ostream.sentry* self, std.basic_ostream* _Ostr)
     {
         *(int*)self = (int)_Ostr;
-        if (Rdbuf((std.ag*)_Ostr) != null)
+        if (Rdbuf((std.basic_ios*)_Ostr) != null)
         {
-            StreambufLock(Rdbuf((std.ag*)_Ostr));
+            StreambufLock(Rdbuf((std.basic_ios*)_Ostr));
         }
-        if (StreamGood((std.ios_base*)_Ostr) && Tie((std.ag*)_Ostr) != null)
+        if (StreamGood((std.ios_base*)_Ostr) && Tie((std.basic_ios*)_Ostr) != null)
         {
-            gp(Tie((std.ag*)_Ostr));
+            gp(Tie((std.basic_ios*)_Ostr));
         }
         *((byte*)self + 4) = StreamGood((std.ios_base*)_Ostr) ? (byte)1 : (byte)0;
         return self;
     }
 
-    public static void SentryDestroy(std.o.sentry* self)
+    public static void SentryDestroy(std.basic_ostream.sentry* self)
     {
-        if (Rdbuf((std.ag*)*(int*)self) != null)
+        if (Rdbuf((std.basic_ios*)*(int*)self) != null)
         {
-            StreambufUnlock(Rdbuf((std.ag*)*(int*)self));
+            StreambufUnlock(Rdbuf((std.basic_ios*)*(int*)self));
         }
     }
 
     /// <summary>
     /// Puts one character; badbit (4) when the sentry fails or the buffer answers Eof.
     /// </summary>
-    public static std.o* go(std.o* self, sbyte _Ch)
+    public static std.basic_ostream* go(std.basic_ostream* self, sbyte _Ch)
     {
-        std.o.sentry ok;
+        std.basic_ostream.sentry ok;
         int state;
         state = 0;
         SentryConstruct(&ok, self);
-        if (!SentryOk(&ok) || StreambufPut(Rdbuf((std.ag*)self), _Ch) == Eof())
+        if (!SentryOk(&ok) || StreambufPut(Rdbuf((std.basic_ios*)self), _Ch) == Eof())
         {
             state = 4;
         }
         SentryDestroy(&ok);
-        SetState((std.ag*)self, state, false);
+        SetState((std.basic_ios*)self, state, false);
         return self;
     }
 
     /// <summary>
     /// Flushes the buffer; badbit (4) when its sync fails.
     /// </summary>
-    public static std.o* gp(std.o* self)
+    public static std.basic_ostream* gp(std.basic_ostream* self)
     {
-        if (Rdbuf((std.ag*)self) != null && StreambufSync(Rdbuf((std.ag*)self)) == -1)
+        if (Rdbuf((std.basic_ios*)self) != null && StreambufSync(Rdbuf((std.basic_ios*)self)) == -1)
         {
-            SetState((std.ag*)self, 4, false);
+            SetState((std.basic_ios*)self, 4, false);
         }
         return self;
     }
@@ -166,44 +166,44 @@ unsafe partial class Module
     /// <summary>
     /// operator&lt;&lt; for a C string: writes the whole run; badbit (4) when not all of it is taken.
     /// </summary>
-    public static std.o* StreamInsertOperator(std.o* _Ostr, sbyte* _Val)
+    public static std.basic_ostream* StreamInsertOperator(std.basic_ostream* _Ostr, sbyte* _Val)
     {
-        std.o.sentry ok;
+        std.basic_ostream.sentry ok;
         int state;
         int count;
         state = 0;
         count = (int)CharLength(_Val);
         SentryConstruct(&ok, _Ostr);
-        if (!SentryOk(&ok) || StreambufWrite(Rdbuf((std.ag*)_Ostr), _Val, count) != count)
+        if (!SentryOk(&ok) || StreambufWrite(Rdbuf((std.basic_ios*)_Ostr), _Val, count) != count)
         {
             state = 4;
         }
         SentryDestroy(&ok);
-        SetState((std.ag*)_Ostr, state, false);
+        SetState((std.basic_ios*)_Ostr, state, false);
         return _Ostr;
     }
 
     /// <summary>
     /// The buffer holds at offset 0 the address of its table of functions: put, write and sync.
     /// </summary>
-    public static int StreambufPut(std.ah* self, sbyte _Ch)
+    public static int StreambufPut(std.basic_streambuf* self, sbyte _Ch)
     {
         int result;
-        result = ((delegate* unmanaged[Cdecl]<std.ah*, int, int>)((void**)*(int*)self)[0])(self, CharToInt(&_Ch));
+        result = ((delegate* unmanaged[Cdecl]<std.basic_streambuf*, int, int>)((void**)*(int*)self)[0])(self, CharToInt(&_Ch));
         return result;
     }
 
-    public static int StreambufWrite(std.ah* self, sbyte* _Ptr, int _Count)
+    public static int StreambufWrite(std.basic_streambuf* self, sbyte* _Ptr, int _Count)
     {
         int result;
-        result = ((delegate* unmanaged[Cdecl]<std.ah*, sbyte*, int, int>)((void**)*(int*)self)[1])(self, _Ptr, _Count);
+        result = ((delegate* unmanaged[Cdecl]<std.basic_streambuf*, sbyte*, int, int>)((void**)*(int*)self)[1])(self, _Ptr, _Count);
         return result;
     }
 
-    public static int StreambufSync(std.ah* self)
+    public static int StreambufSync(std.basic_streambuf* self)
     {
         int result;
-        result = ((delegate* unmanaged[Cdecl]<std.ah*, int>)((void**)*(int*)self)[2])(self);
+        result = ((delegate* unmanaged[Cdecl]<std.basic_streambuf*, int>)((void**)*(int*)self)[2])(self);
         return result;
     }
 }

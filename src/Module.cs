@@ -609,7 +609,7 @@ unsafe partial class Module
     public static sbyte* RuntimeErrorWhat(std.runtime_error* self)
     {
         sbyte* result;
-        result = StringCStr((std.i*)((byte*)self + 12));
+        result = StringCStr((std.basic_string*)((byte*)self + 12));
         return result;
     }
 
@@ -701,9 +701,9 @@ unsafe partial class Module
     /// <summary>
     /// Writes a newline (10) and calls gp, then returns the same stream so calls can be chained.
     /// </summary>
-    public static std.o* Endl(std.o* _Ostr)
+    public static std.basic_ostream* Endl(std.basic_ostream* _Ostr)
     {
-        std.o* result;
+        std.basic_ostream* result;
         go(_Ostr, 10);
         gp(_Ostr);
         result = _Ostr;
@@ -746,54 +746,54 @@ unsafe partial class Module
         }
     }
 
-    public static void StringDestroy(std.i* self)
+    public static void StringDestroy(std.basic_string* self)
     {
         StringTidy(self, true);
     }
 
-    public static std.i* StringAssignOperator(std.i* self, std.i* _Right)
+    public static std.basic_string* StringAssignOperator(std.basic_string* self, std.basic_string* _Right)
     {
-        std.i* result;
+        std.basic_string* result;
         result = StringAssign(self, _Right);
         return result;
     }
 
-    public static std.i* StringAssignOperator(std.i* self, sbyte* _Ptr)
+    public static std.basic_string* StringAssignOperator(std.basic_string* self, sbyte* _Ptr)
     {
-        std.i* result;
+        std.basic_string* result;
         result = StringAssign(self, _Ptr);
         return result;
     }
 
-    public static std.i* StringAppendOperator(std.i* self, sbyte* _Ptr)
+    public static std.basic_string* StringAppendOperator(std.basic_string* self, sbyte* _Ptr)
     {
-        std.i* result;
+        std.basic_string* result;
         result = StringAppend(self, _Ptr);
         return result;
     }
 
-    public static sbyte* StringAt(std.i* self, uint _Off)
+    public static sbyte* StringAt(std.basic_string* self, uint _Off)
     {
         sbyte* result;
         result = StringPtr(self) + _Off;
         return result;
     }
 
-    public static sbyte* StringCStr(std.i* self)
+    public static sbyte* StringCStr(std.basic_string* self)
     {
         sbyte* result;
         result = StringConstPtr(self);
         return result;
     }
 
-    public static uint StringSize(std.i* self)
+    public static uint StringSize(std.basic_string* self)
     {
         int result;
         result = *(int*)((byte*)self + 20);
         return (uint)result;
     }
 
-    public static uint StringLength(std.i* self)
+    public static uint StringLength(std.basic_string* self)
     {
         int result;
         result = *(int*)((byte*)self + 20);
@@ -803,7 +803,7 @@ unsafe partial class Module
     /// <summary>
     /// Bits are only ever added here. A zero state skips the call to Clear entirely.
     /// </summary>
-    public static void SetState(std.ag* self, int _State, bool _Except)
+    public static void SetState(std.basic_ios* self, int _State, bool _Except)
     {
         if (_State != 0)
         {
@@ -811,30 +811,30 @@ unsafe partial class Module
         }
     }
 
-    public static std.ah* Rdbuf(std.ag* self)
+    public static std.basic_streambuf* Rdbuf(std.basic_ios* self)
     {
-        std.ah* result;
-        result = (std.ah*)*(int*)((byte*)self + 40);
+        std.basic_streambuf* result;
+        result = (std.basic_streambuf*)*(int*)((byte*)self + 40);
         return result;
     }
 
-    public static std.i* StringAppend(std.i* self, sbyte* _Ptr)
+    public static std.basic_string* StringAppend(std.basic_string* self, sbyte* _Ptr)
     {
-        std.i* result;
+        std.basic_string* result;
         result = gs(self, _Ptr, CharLength(_Ptr));
         return result;
     }
 
-    public static std.i* StringAssign(std.i* self, std.i* _Right)
+    public static std.basic_string* StringAssign(std.basic_string* self, std.basic_string* _Right)
     {
-        std.i* result;
+        std.basic_string* result;
         result = StringAssign(self, _Right, 0, cq);
         return result;
     }
 
-    public static std.i* StringAssign(std.i* self, std.i* _Right, uint _Roff, uint _Count)
+    public static std.basic_string* StringAssign(std.basic_string* self, std.basic_string* _Right, uint _Roff, uint _Count)
     {
-        std.i* result;
+        std.basic_string* result;
         uint count;
         if (StringLength(_Right) < _Roff)
         {
@@ -863,9 +863,9 @@ unsafe partial class Module
         return result;
     }
 
-    public static std.i* StringAssign(std.i* self, sbyte* _Ptr)
+    public static std.basic_string* StringAssign(std.basic_string* self, sbyte* _Ptr)
     {
-        std.i* result;
+        std.basic_string* result;
         result = gt(self, _Ptr, CharLength(_Ptr));
         return result;
     }
@@ -875,14 +875,14 @@ unsafe partial class Module
     /// capacity at offset 24. When the capacity is below 16, the characters live inline at offset
     /// 4; otherwise offset 4 holds a heap pointer. StringConstPtr uses the same test.
     /// </summary>
-    public static sbyte* StringPtr(std.i* self)
+    public static sbyte* StringPtr(std.basic_string* self)
     {
         sbyte* result;
         result = 16 <= *(uint*)((byte*)self + 24) ? (sbyte*)*(int*)((byte*)self + 4) : (sbyte*)((byte*)self + 4);
         return result;
     }
 
-    public static sbyte* StringConstPtr(std.i* self)
+    public static sbyte* StringConstPtr(std.basic_string* self)
     {
         sbyte* result;
         result = 16 <= *(uint*)((byte*)self + 24) ? (sbyte*)*(int*)((byte*)self + 4) : (sbyte*)((byte*)self + 4);
@@ -894,28 +894,28 @@ unsafe partial class Module
     /// which includes the terminator. Afterwards the string is back in inline mode with capacity 15
     /// and size 0, so any earlier contents are discarded.
     /// </summary>
-    public static void StringTidy(std.i* self, bool _Built)
+    public static void StringTidy(std.basic_string* self, bool _Built)
     {
         if (_Built && 16 <= *(uint*)((byte*)self + 24))
         {
-            Deallocate((std.af*)self, StringPtr(self), *(uint*)((byte*)self + 24) + 1);
+            Deallocate((std.allocator*)self, StringPtr(self), *(uint*)((byte*)self + 24) + 1);
         }
         *(int*)((byte*)self + 24) = 15;
         hi(self, 0);
     }
 
-    public static std.ai* AllocatorConstruct(std.ai* self, std.af* _Al)
+    public static std.ai* AllocatorConstruct(std.ai* self, std.allocator* _Al)
     {
-        AllocatorCopy((std.af*)self, _Al);
+        AllocatorCopy((std.allocator*)self, _Al);
         return self;
     }
 
-    public static std.af* AllocatorCopy(std.af* self)
+    public static std.allocator* AllocatorCopy(std.allocator* self)
     {
         return self;
     }
 
-    public static std.af* AllocatorCopy(std.af* self, std.af* __unnamed000)
+    public static std.allocator* AllocatorCopy(std.allocator* self, std.allocator* __unnamed000)
     {
         return self;
     }
@@ -924,7 +924,7 @@ unsafe partial class Module
     /// A stream with no buffer at offset 40 always gets badbit (4) forced on, whatever state is
     /// requested.
     /// </summary>
-    public static void Clear(std.ag* self, int _State, bool _Except)
+    public static void Clear(std.basic_ios* self, int _State, bool _Except)
     {
         int state;
         state = _State;
@@ -935,7 +935,7 @@ unsafe partial class Module
         ii((std.ios_base*)self, state, _Except);
     }
 
-    public static bool SentryOk(std.o.sentry* self)
+    public static bool SentryOk(std.basic_ostream.sentry* self)
     {
         bool result;
         result = *((byte*)self + 4) != 0;
@@ -946,7 +946,7 @@ unsafe partial class Module
     /// Locks the mutex at offset 4 of the buffer, and StreambufUnlock releases the same one. Every
     /// lock needs a matching unlock.
     /// </summary>
-    public static void StreambufLock(std.ah* self)
+    public static void StreambufLock(std.basic_streambuf* self)
     {
         il((std._Mutex*)((byte*)self + 4));
     }
@@ -955,9 +955,9 @@ unsafe partial class Module
     /// _Count is clamped to the characters after _Off. The tail is moved down over the erased
     /// range, and then the size is lowered without trimming the buffer.
     /// </summary>
-    public static std.i* StringErase(std.i* self, uint _Off, uint _Count)
+    public static std.basic_string* StringErase(std.basic_string* self, uint _Off, uint _Count)
     {
-        std.i* result;
+        std.basic_string* result;
         uint size;
         if (*(uint*)((byte*)self + 20) < _Off)
         {
@@ -985,7 +985,7 @@ unsafe partial class Module
     /// The return value is true only when _Newsize is above 0, and callers copy and set the size
     /// only in that case.
     /// </summary>
-    public static bool StringGrow(std.i* self, uint _Newsize, bool _Trim)
+    public static bool StringGrow(std.basic_string* self, uint _Newsize, bool _Trim)
     {
         bool result;
         if (StringMaxSize(self) < _Newsize)
@@ -1013,26 +1013,26 @@ unsafe partial class Module
     /// <summary>
     /// The size argument is ignored; delete needs only the pointer.
     /// </summary>
-    public static void Deallocate(std.af* self, sbyte* _Ptr, uint __unnamed001)
+    public static void Deallocate(std.allocator* self, sbyte* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    public static std.o* Tie(std.ag* self)
+    public static std.basic_ostream* Tie(std.basic_ios* self)
     {
-        std.o* result;
-        result = (std.o*)*(int*)((byte*)self + 44);
+        std.basic_ostream* result;
+        result = (std.basic_ostream*)*(int*)((byte*)self + 44);
         return result;
     }
 
-    public static void StreambufUnlock(std.ah* self)
+    public static void StreambufUnlock(std.basic_streambuf* self)
     {
         im((std._Mutex*)((byte*)self + 4));
     }
 
-    public static std.i* StringAppend(std.i* self, std.i* _Right, uint _Roff, uint _Count)
+    public static std.basic_string* StringAppend(std.basic_string* self, std.basic_string* _Right, uint _Roff, uint _Count)
     {
-        std.i* result;
+        std.basic_string* result;
         uint count;
         if (StringLength(_Right) < _Roff)
         {
@@ -1068,12 +1068,12 @@ unsafe partial class Module
     /// One slot is reserved for the terminator. With the allocator limit of uint.MaxValue, this
     /// gives at most 4294967294 characters.
     /// </summary>
-    public static uint StringMaxSize(std.i* self)
+    public static uint StringMaxSize(std.basic_string* self)
     {
         uint capacity;
         uint result;
 
-        capacity = AllocatorMaxSize((std.af*)self);
+        capacity = AllocatorMaxSize((std.allocator*)self);
         result = capacity <= 1 ? 1 : capacity - 1;
         return result;
     }
@@ -1082,21 +1082,21 @@ unsafe partial class Module
     /// This is a half-open range over the current characters; the terminator position counts as
     /// outside.
     /// </summary>
-    public static bool StringInside(std.i* self, sbyte* _Ptr)
+    public static bool StringInside(std.basic_string* self, sbyte* _Ptr)
     {
         bool result;
         result = StringPtr(self) <= _Ptr && _Ptr < StringPtr(self) + *(int*)((byte*)self + 20);
         return result;
     }
 
-    public static sbyte* Allocate(std.af* self, uint _Count, void* __unnamed001)
+    public static sbyte* Allocate(std.allocator* self, uint _Count, void* __unnamed001)
     {
         sbyte* result;
         result = AllocateRaw(_Count, null);
         return result;
     }
 
-    public static uint AllocatorMaxSize(std.af* self)
+    public static uint AllocatorMaxSize(std.allocator* self)
     {
         uint max_size;
         uint result;
@@ -1112,14 +1112,14 @@ unsafe partial class Module
         return result;
     }
 
-    public static sbyte* StringConstAt(std.i* self, uint _Off)
+    public static sbyte* StringConstAt(std.basic_string* self, uint _Off)
     {
         sbyte* result;
         result = StringConstPtr(self) + _Off;
         return result;
     }
 
-    public static sbyte Fill(std.ag* self)
+    public static sbyte Fill(std.basic_ios* self)
     {
         sbyte result;
         result = *(sbyte*)((byte*)self + 48);

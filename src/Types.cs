@@ -8,11 +8,11 @@ namespace std
     /// The string: a 16-byte area at offset 4, the size at offset 20 and the capacity at offset 24.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    public struct i
+    public struct basic_string
     {
     }
 
-    public struct o
+    public struct basic_ostream
     {
         /// <summary>
         /// The stream at offset 0 and the ok flag at offset 4.
@@ -40,15 +40,15 @@ namespace std
     {
     }
 
-    public struct af
+    public struct allocator
     {
     }
 
-    public struct ag
+    public struct basic_ios
     {
     }
 
-    public struct ah
+    public struct basic_streambuf
     {
     }
 

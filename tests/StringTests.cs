@@ -2,7 +2,7 @@ using Xunit;
 
 public unsafe class StringTests
 {
-    static string Text(std.i* s)
+    static string Text(std.basic_string* s)
     {
         Assert.Equal(Module.CharLength(Module.StringCStr(s)), Module.StringSize(s));
         return new string(Module.StringCStr(s));
@@ -11,7 +11,7 @@ public unsafe class StringTests
     [Fact]
     public void AssignAndAppendCrossTheInlineLimit()
     {
-        std.i s;
+        std.basic_string s;
         Module.StringTidy(&s, false);
         fixed (byte* digits = "0123456789"u8, letters = "abcdefghij"u8)
         {
@@ -29,7 +29,7 @@ public unsafe class StringTests
     [Fact]
     public void PartsOfTheStringItselfAreAssignedAppendedAndErased()
     {
-        std.i s;
+        std.basic_string s;
         Module.StringTidy(&s, false);
         fixed (byte* text = "0123456789abcdefghij"u8)
         {
