@@ -1,9 +1,9 @@
 unsafe partial class Module
 {
     /// <summary>
-    /// Set to 1 once er() has built the S-boxes.
+    /// Set to 1 once IceSboxBuild() has built the S-boxes.
     /// </summary>
-    public static int ar;
+    public static int IceSboxBuilt;
 
     /// <summary>
     /// The four S-boxes, 1024 words each, box b starting at index b * 1024.
@@ -15,7 +15,7 @@ unsafe partial class Module
     /// from bits 0 and 9; the column, xored with the row's constant, is raised to the 7th power
     /// modulo the row's polynomial, placed in byte 3 - b and sent through the P-box.
     /// </summary>
-    public static void er()
+    public static void IceSboxBuild()
     {
         int* sMod = stackalloc int[16] { 333, 313, 505, 369, 379, 375, 319, 391, 361, 445, 451, 397, 397, 425, 395, 505 };
         int* sXor = stackalloc int[16] { 0x83, 0x85, 0x9b, 0xcd, 0xcc, 0xa7, 0xad, 0x41, 0x4b, 0x2e, 0xd4, 0x33, 0xea, 0xcb, 0x2e, 0x04 };
@@ -61,7 +61,7 @@ unsafe partial class Module
     /// The round function: expands p to two 20-bit halves, swaps the bits that the subkey's third
     /// word selects, xors in the first two words and looks the four 10-bit parts up in the S-boxes.
     /// </summary>
-    public static uint eu(uint p, IceSubkey* sk)
+    public static uint IceRound(uint p, IceSubkey* sk)
     {
         uint result;
         uint tl;

@@ -387,16 +387,16 @@ unsafe partial class Module
     }
 
     /// <summary>
-    /// Lazily runs er() once per process, guarded by ar. Then it allocates the subkey table. The
+    /// Lazily runs IceSboxBuild() once per process, guarded by IceSboxBuilt. Then it allocates the subkey table. The
     /// key object holds the size at offset 0, the round count at offset 4 and the table pointer at
     /// offset 8, and every Ice* method reads these offsets.
     /// </summary>
     public static IceKey* IceKeyConstruct(IceKey* self, int n)
     {
-        if (ar == 0)
+        if (IceSboxBuilt == 0)
         {
-            er();
-            ar = 1;
+            IceSboxBuild();
+            IceSboxBuilt = 1;
         }
         // An n below 1 selects size 1 with 8 rounds; otherwise there are 16 rounds per unit of
         // size. Each subkey is 12 bytes (three uint words), so n = 2 gives 32 rounds and a
@@ -430,8 +430,8 @@ unsafe partial class Module
         i = 0;
         while (i < *(int*)((byte*)self + 4))
         {
-            l = l ^ eu(r, (IceSubkey*)(*(int*)((byte*)self + 8) + i * 12));
-            r = r ^ eu(l, (IceSubkey*)(*(int*)((byte*)self + 8) + (i + 1) * 12));
+            l = l ^ IceRound(r, (IceSubkey*)(*(int*)((byte*)self + 8) + i * 12));
+            r = r ^ IceRound(l, (IceSubkey*)(*(int*)((byte*)self + 8) + (i + 1) * 12));
             i += 2;
         }
         // The halves are written out swapped, r into bytes 0..3 and l into bytes 4..7. This swap
@@ -460,8 +460,8 @@ unsafe partial class Module
         i = *(int*)((byte*)self + 4) - 1;
         while (i > 0)
         {
-            l = l ^ eu(r, (IceSubkey*)(*(int*)((byte*)self + 8) + i * 12));
-            r = r ^ eu(l, (IceSubkey*)(*(int*)((byte*)self + 8) + (i - 1) * 12));
+            l = l ^ IceRound(r, (IceSubkey*)(*(int*)((byte*)self + 8) + i * 12));
+            r = r ^ IceRound(l, (IceSubkey*)(*(int*)((byte*)self + 8) + (i - 1) * 12));
             i -= 2;
         }
         i = 0;
