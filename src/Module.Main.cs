@@ -79,7 +79,7 @@ unsafe partial class Module
         while (DirectoryStatus(&dir) != null)
         {
             StringAssign(&path, pattern);
-            StringErase(&path, folder, cq);
+            StringErase(&path, folder, npos);
             StringAppendOperator(&path, (sbyte*)((byte*)&dir + 52));
             if ((GetFileAttributesA(StringCStr(&path)) & 0x10) == 0)
             {

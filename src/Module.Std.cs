@@ -3,7 +3,7 @@ unsafe partial class Module
     /// <summary>
     /// npos: as a count it means "through the end".
     /// </summary>
-    public const uint cq = uint.MaxValue;
+    public const uint npos = uint.MaxValue;
 
     /// <summary>
     /// The standard output stream, which MSVCP80.dll makes in low memory and exports the address of.
@@ -13,7 +13,7 @@ unsafe partial class Module
     /// <summary>
     /// Sets the size and writes the terminator after the last character.
     /// </summary>
-    public static void hi(std.basic_string* self, uint _Newsize)
+    public static void StringEos(std.basic_string* self, uint _Newsize)
     {
         sbyte nul;
         nul = 0;
@@ -25,7 +25,7 @@ unsafe partial class Module
     /// Moves the string to a heap buffer of at least _Newsize characters, rounded up so that the
     /// low four bits of the capacity are set, keeping the first _Oldlen characters.
     /// </summary>
-    public static void hs(std.basic_string* self, uint _Newsize, uint _Oldlen)
+    public static void StringCopy(std.basic_string* self, uint _Newsize, uint _Oldlen)
     {
         uint capacity;
         sbyte* ptr;
@@ -39,14 +39,14 @@ unsafe partial class Module
         StringTidy(self, true);
         *(int*)((byte*)self + 4) = (int)ptr;
         *(uint*)((byte*)self + 24) = capacity;
-        hi(self, _Oldlen);
+        StringEos(self, _Oldlen);
     }
 
     /// <summary>
     /// Appends _Count characters from _Ptr. Characters of the string itself are appended by offset,
     /// since growing may move them.
     /// </summary>
-    public static std.basic_string* gs(std.basic_string* self, sbyte* _Ptr, uint _Count)
+    public static std.basic_string* StringAppend(std.basic_string* self, sbyte* _Ptr, uint _Count)
     {
         std.basic_string* result;
         uint size;
@@ -56,7 +56,7 @@ unsafe partial class Module
         }
         else
         {
-            if (cq - *(uint*)((byte*)self + 20) <= _Count)
+            if (npos - *(uint*)((byte*)self + 20) <= _Count)
             {
                 ik((std._String_base*)self);
             }
@@ -66,7 +66,7 @@ unsafe partial class Module
                 if (StringGrow(self, size, false))
                 {
                     CharCopy(StringPtr(self) + *(int*)((byte*)self + 20), _Ptr, _Count);
-                    hi(self, size);
+                    StringEos(self, size);
                 }
             }
             result = self;
@@ -77,7 +77,7 @@ unsafe partial class Module
     /// <summary>
     /// Assigns _Count characters from _Ptr; characters of the string itself are assigned by offset.
     /// </summary>
-    public static std.basic_string* gt(std.basic_string* self, sbyte* _Ptr, uint _Count)
+    public static std.basic_string* StringAssign(std.basic_string* self, sbyte* _Ptr, uint _Count)
     {
         std.basic_string* result;
         if (StringInside(self, _Ptr))
@@ -89,7 +89,7 @@ unsafe partial class Module
             if (StringGrow(self, _Count, true))
             {
                 CharCopy(StringPtr(self), _Ptr, _Count);
-                hi(self, _Count);
+                StringEos(self, _Count);
             }
             result = self;
         }
@@ -99,7 +99,7 @@ unsafe partial class Module
     /// <summary>
     /// Adds one to the reference count at offset 4 of the facet, under the lock.
     /// </summary>
-    public static void fo(int _Facet)
+    public static void FacetIncref(int _Facet)
     {
         std._Lockit lockit;
         ic(&lockit, 0);
@@ -119,7 +119,7 @@ unsafe partial class Module
         }
         if (StreamGood((std.ios_base*)_Ostr) && Tie((std.basic_ios*)_Ostr) != null)
         {
-            gp(Tie((std.basic_ios*)_Ostr));
+            StreamFlush(Tie((std.basic_ios*)_Ostr));
         }
         *((byte*)self + 4) = StreamGood((std.ios_base*)_Ostr) ? (byte)1 : (byte)0;
         return self;
@@ -136,7 +136,7 @@ unsafe partial class Module
     /// <summary>
     /// Puts one character; badbit (4) when the sentry fails or the buffer answers Eof.
     /// </summary>
-    public static std.basic_ostream* go(std.basic_ostream* self, sbyte _Ch)
+    public static std.basic_ostream* StreamPut(std.basic_ostream* self, sbyte _Ch)
     {
         std.basic_ostream.sentry ok;
         int state;
@@ -154,7 +154,7 @@ unsafe partial class Module
     /// <summary>
     /// Flushes the buffer; badbit (4) when its sync fails.
     /// </summary>
-    public static std.basic_ostream* gp(std.basic_ostream* self)
+    public static std.basic_ostream* StreamFlush(std.basic_ostream* self)
     {
         if (Rdbuf((std.basic_ios*)self) != null && StreambufSync(Rdbuf((std.basic_ios*)self)) == -1)
         {

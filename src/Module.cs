@@ -633,12 +633,12 @@ unsafe partial class Module
     }
 
     /// <summary>
-    /// The copy holds the same pointer as _Right, and fo is called on it once it is copied.
+    /// The copy holds the same pointer as _Right, and FacetIncref is called on it once it is copied.
     /// </summary>
     public static std.locale* LocaleConstruct(std.locale* self, std.locale* _Right)
     {
         *(int*)self = *(int*)_Right;
-        fo(*(int*)self);
+        FacetIncref(*(int*)self);
         return self;
     }
 
@@ -699,13 +699,13 @@ unsafe partial class Module
     }
 
     /// <summary>
-    /// Writes a newline (10) and calls gp, then returns the same stream so calls can be chained.
+    /// Writes a newline (10) and calls StreamFlush, then returns the same stream so calls can be chained.
     /// </summary>
     public static std.basic_ostream* Endl(std.basic_ostream* _Ostr)
     {
         std.basic_ostream* result;
-        go(_Ostr, 10);
-        gp(_Ostr);
+        StreamPut(_Ostr, 10);
+        StreamFlush(_Ostr);
         result = _Ostr;
         return result;
     }
@@ -821,14 +821,14 @@ unsafe partial class Module
     public static std.basic_string* StringAppend(std.basic_string* self, sbyte* _Ptr)
     {
         std.basic_string* result;
-        result = gs(self, _Ptr, CharLength(_Ptr));
+        result = StringAppend(self, _Ptr, CharLength(_Ptr));
         return result;
     }
 
     public static std.basic_string* StringAssign(std.basic_string* self, std.basic_string* _Right)
     {
         std.basic_string* result;
-        result = StringAssign(self, _Right, 0, cq);
+        result = StringAssign(self, _Right, 0, npos);
         return result;
     }
 
@@ -841,7 +841,7 @@ unsafe partial class Module
             ih((std._String_base*)self);
         }
         // From here on, _Roff is taken to be at most the length, so this subtraction does not
-        // wrap. cq is passed as _Count to mean "through the end".
+        // wrap. npos is passed as _Count to mean "through the end".
         count = StringLength(_Right) - _Roff;
         if (_Count < count)
         {
@@ -851,13 +851,13 @@ unsafe partial class Module
         // shift the characters and make _Roff + count point past the kept range.
         if (self == _Right)
         {
-            StringErase(self, _Roff + count, cq);
+            StringErase(self, _Roff + count, npos);
             StringErase(self, 0, _Roff);
         }
         else if (StringGrow(self, count, true))
         {
             CharCopy(StringPtr(self), StringConstPtr(_Right) + _Roff, count);
-            hi(self, count);
+            StringEos(self, count);
         }
         result = self;
         return result;
@@ -866,7 +866,7 @@ unsafe partial class Module
     public static std.basic_string* StringAssign(std.basic_string* self, sbyte* _Ptr)
     {
         std.basic_string* result;
-        result = gt(self, _Ptr, CharLength(_Ptr));
+        result = StringAssign(self, _Ptr, CharLength(_Ptr));
         return result;
     }
 
@@ -901,7 +901,7 @@ unsafe partial class Module
             Deallocate((std.allocator*)self, StringPtr(self), *(uint*)((byte*)self + 24) + 1);
         }
         *(int*)((byte*)self + 24) = 15;
-        hi(self, 0);
+        StringEos(self, 0);
     }
 
     public static std.ai* AllocatorConstruct(std.ai* self, std.allocator* _Al)
@@ -973,7 +973,7 @@ unsafe partial class Module
             size = *(uint*)((byte*)self + 20) - _Count;
             if (StringGrow(self, size, false))
             {
-                hi(self, size);
+                StringEos(self, size);
             }
         }
         result = self;
@@ -996,7 +996,7 @@ unsafe partial class Module
         {
             uint size;
             size = _Trim ? 0 : *(uint*)((byte*)self + 20);
-            hs(self, _Newsize, size);
+            StringCopy(self, _Newsize, size);
         }
         else if (_Trim && _Newsize < 16)
         {
@@ -1004,7 +1004,7 @@ unsafe partial class Module
         }
         else if (_Newsize == 0)
         {
-            hi(self, 0);
+            StringEos(self, 0);
         }
         result = 0 < _Newsize;
         return result;
@@ -1043,9 +1043,9 @@ unsafe partial class Module
         {
             _Count = count;
         }
-        // Written as cq - size <= _Count so that size + _Count is never computed when it could
+        // Written as npos - size <= _Count so that size + _Count is never computed when it could
         // overflow.
-        if (cq - *(uint*)((byte*)self + 20) <= _Count)
+        if (npos - *(uint*)((byte*)self + 20) <= _Count)
         {
             ik((std._String_base*)self);
         }
@@ -1057,7 +1057,7 @@ unsafe partial class Module
             if (StringGrow(self, count, false))
             {
                 CharCopy(StringPtr(self) + *(int*)((byte*)self + 20), StringConstPtr(_Right) + _Roff, _Count);
-                hi(self, count);
+                StringEos(self, count);
             }
         }
         result = self;

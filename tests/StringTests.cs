@@ -42,7 +42,7 @@ public unsafe class StringTests
             Assert.Equal("789abcde789abcde", Text(&s));
             Module.StringErase(&s, 2, 3);
             Assert.Equal("78cde789abcde", Text(&s));
-            Module.StringErase(&s, 5, Module.cq);
+            Module.StringErase(&s, 5, Module.npos);
             Assert.Equal("78cde", Text(&s));
         }
         Module.StringDestroy(&s);
