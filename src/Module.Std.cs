@@ -58,7 +58,7 @@ unsafe partial class Module
         {
             if (npos - *(uint*)((byte*)self + 20) <= _Count)
             {
-                ik((std._String_base*)self);
+                StringXlen((std._String_base*)self);
             }
             if (0 < _Count)
             {
@@ -102,9 +102,9 @@ unsafe partial class Module
     public static void FacetIncref(int _Facet)
     {
         std._Lockit lockit;
-        ic(&lockit, 0);
+        LockitConstruct(&lockit, 0);
         *(int*)((byte*)_Facet + 4) += 1;
-        ib(&lockit);
+        LockitDestroy(&lockit);
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ unsafe partial class Module
 
     [System.Security.SuppressUnmanagedCodeSecurity]
     [System.Runtime.InteropServices.DllImport("MSVCP80.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.Ansi, ExactSpelling = false, PreserveSig = true)]
-    public static extern void ib(
+    public static extern void LockitDestroy(
         [System.Runtime.InteropServices.In()]
         [System.Runtime.InteropServices.Out()]
                     std._Lockit* p0);
@@ -20,7 +20,7 @@ unsafe partial class Module
     [System.Security.SuppressUnmanagedCodeSecurity]
     [System.Runtime.CompilerServices.SpecialName]
     [System.Runtime.InteropServices.DllImport("MSVCP80.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.Ansi, ExactSpelling = false, PreserveSig = true)]
-    public static extern std._Lockit* ic(
+    public static extern std._Lockit* LockitConstruct(
         [System.Runtime.InteropServices.In()]
         [System.Runtime.InteropServices.Out()]
                     std._Lockit* p0,
@@ -281,14 +281,14 @@ unsafe partial class Module
 
     [System.Security.SuppressUnmanagedCodeSecurity]
     [System.Runtime.InteropServices.DllImport("MSVCP80.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.Ansi, ExactSpelling = false, PreserveSig = true)]
-    public static extern void ih(
+    public static extern void StringXran(
         [System.Runtime.InteropServices.In()]
         [System.Runtime.InteropServices.Out()]
                     std._String_base* p0);
 
     [System.Security.SuppressUnmanagedCodeSecurity]
     [System.Runtime.InteropServices.DllImport("MSVCP80.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.Ansi, ExactSpelling = false, PreserveSig = true)]
-    public static extern void ii(
+    public static extern void IosBaseClear(
         [System.Runtime.InteropServices.In()]
         [System.Runtime.InteropServices.Out()]
                     std.ios_base* p0,
@@ -305,7 +305,7 @@ unsafe partial class Module
 
     [System.Security.SuppressUnmanagedCodeSecurity]
     [System.Runtime.InteropServices.DllImport("MSVCP80.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.Ansi, ExactSpelling = false, PreserveSig = true)]
-    public static extern void ik(
+    public static extern void StringXlen(
         [System.Runtime.InteropServices.In()]
         [System.Runtime.InteropServices.Out()]
                     std._String_base* p0);
@@ -323,14 +323,14 @@ unsafe partial class Module
 
     [System.Security.SuppressUnmanagedCodeSecurity]
     [System.Runtime.InteropServices.DllImport("MSVCP80.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.Ansi, ExactSpelling = false, PreserveSig = true)]
-    public static extern void il(
+    public static extern void MutexLock(
         [System.Runtime.InteropServices.In()]
         [System.Runtime.InteropServices.Out()]
                     std._Mutex* p0);
 
     [System.Security.SuppressUnmanagedCodeSecurity]
     [System.Runtime.InteropServices.DllImport("MSVCP80.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.Ansi, ExactSpelling = false, PreserveSig = true)]
-    public static extern void im(
+    public static extern void MutexUnlock(
         [System.Runtime.InteropServices.In()]
         [System.Runtime.InteropServices.Out()]
                     std._Mutex* p0);
@@ -838,7 +838,7 @@ unsafe partial class Module
         uint count;
         if (StringLength(_Right) < _Roff)
         {
-            ih((std._String_base*)self);
+            StringXran((std._String_base*)self);
         }
         // From here on, _Roff is taken to be at most the length, so this subtraction does not
         // wrap. npos is passed as _Count to mean "through the end".
@@ -932,7 +932,7 @@ unsafe partial class Module
         {
             state = state | 4;
         }
-        ii((std.ios_base*)self, state, _Except);
+        IosBaseClear((std.ios_base*)self, state, _Except);
     }
 
     public static bool SentryOk(std.basic_ostream.sentry* self)
@@ -948,7 +948,7 @@ unsafe partial class Module
     /// </summary>
     public static void StreambufLock(std.basic_streambuf* self)
     {
-        il((std._Mutex*)((byte*)self + 4));
+        MutexLock((std._Mutex*)((byte*)self + 4));
     }
 
     /// <summary>
@@ -961,7 +961,7 @@ unsafe partial class Module
         uint size;
         if (*(uint*)((byte*)self + 20) < _Off)
         {
-            ih((std._String_base*)self);
+            StringXran((std._String_base*)self);
         }
         if (*(uint*)((byte*)self + 20) - _Off < _Count)
         {
@@ -990,7 +990,7 @@ unsafe partial class Module
         bool result;
         if (StringMaxSize(self) < _Newsize)
         {
-            ik((std._String_base*)self);
+            StringXlen((std._String_base*)self);
         }
         if (*(uint*)((byte*)self + 24) < _Newsize)
         {
@@ -1027,7 +1027,7 @@ unsafe partial class Module
 
     public static void StreambufUnlock(std.basic_streambuf* self)
     {
-        im((std._Mutex*)((byte*)self + 4));
+        MutexUnlock((std._Mutex*)((byte*)self + 4));
     }
 
     public static std.basic_string* StringAppend(std.basic_string* self, std.basic_string* _Right, uint _Roff, uint _Count)
@@ -1036,7 +1036,7 @@ unsafe partial class Module
         uint count;
         if (StringLength(_Right) < _Roff)
         {
-            ih((std._String_base*)self);
+            StringXran((std._String_base*)self);
         }
         count = StringLength(_Right) - _Roff;
         if (count < _Count)
@@ -1047,7 +1047,7 @@ unsafe partial class Module
         // overflow.
         if (npos - *(uint*)((byte*)self + 20) <= _Count)
         {
-            ik((std._String_base*)self);
+            StringXlen((std._String_base*)self);
         }
         if (0 < _Count)
         {

@@ -20,28 +20,28 @@ static pthread_mutex_t lockit = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
 
 void *cout;
 
-void *ic(void *self, int kind)
+void *LockitConstruct(void *self, int kind)
 {
     pthread_mutex_lock(&lockit);
     return self;
 }
 
-void ib(void *self)
+void LockitDestroy(void *self)
 {
     pthread_mutex_unlock(&lockit);
 }
 
-void il(void *mutex)
+void MutexLock(void *mutex)
 {
     pthread_mutex_lock(LOW(mutex));
 }
 
-void im(void *mutex)
+void MutexUnlock(void *mutex)
 {
     pthread_mutex_unlock(LOW(mutex));
 }
 
-void ii(void *self, int state, _Bool reraise)
+void IosBaseClear(void *self, int state, _Bool reraise)
 {
     *(int *)((char *)self + 4) = state;
     if ((state & *(int *)((char *)self + 8)) != 0) {
@@ -50,13 +50,13 @@ void ii(void *self, int state, _Bool reraise)
     }
 }
 
-void ih(void *self)
+void StringXran(void *self)
 {
     fputs("invalid string position\n", stderr);
     abort();
 }
 
-void ik(void *self)
+void StringXlen(void *self)
 {
     fputs("string too long\n", stderr);
     abort();
