@@ -1015,7 +1015,7 @@ unsafe partial class Module
     /// </summary>
     public static void Deallocate(std.allocator* self, sbyte* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     public static std.basic_ostream* Tie(std.basic_ios* self)
