@@ -915,7 +915,7 @@ unsafe partial class Module
         return self;
     }
 
-    public static std.allocator* AllocatorCopy(std.allocator* self, std.allocator* __unnamed000)
+    public static std.allocator* AllocatorCopy(std.allocator* self, std.allocator* _Right)
     {
         return self;
     }
@@ -1013,7 +1013,7 @@ unsafe partial class Module
     /// <summary>
     /// The size argument is ignored; delete needs only the pointer.
     /// </summary>
-    public static void Deallocate(std.allocator* self, sbyte* _Ptr, uint __unnamed001)
+    public static void Deallocate(std.allocator* self, sbyte* _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
